@@ -20,7 +20,7 @@ using Android.Support.V7.Widget;
 using Double = System.Double;
 using Android.Support.V4.App;
 using Android.Support.V4.Util;
-using UltraPullToRefresh;
+using Calrofen.UltraPullToRefresh;
 using PriteRo;
 using Square.Picasso;
 using static PriteRo.MainActivity;
@@ -96,6 +96,39 @@ namespace PriteRo
                 pullToRefresh.Refreshing = false;
             }
 
+        }
+        internal class recyclesroll : RecyclerView.OnScrollListener
+        {
+            private Activity mainActivity;
+            private string v;
+            private List<MainActivity.Listpostroot> lISTA;
+            private RecycleViewAdapter cartadapter;
+            private LinearLayoutManager layoutManager;
+            private TextView _totalcount, lastpageid;
+
+            public recyclesroll(Activity mainActivity, string v, List<Listpostroot> lISTA, RecycleViewAdapter cartadapter, LinearLayoutManager layoutManager, TextView totalcount, TextView lastpageid)
+            {
+                this.mainActivity = mainActivity;
+                this.v = v;
+                this.lISTA = lISTA;
+                this.cartadapter = cartadapter;
+                this.layoutManager = layoutManager;
+                this._totalcount = totalcount;
+                this.lastpageid = lastpageid;
+            }
+
+            public override void OnScrolled(RecyclerView recyclerView, int dx, int dy)
+            {
+                int totalItemCount = layoutManager.ItemCount;
+                if (layoutManager.FindLastVisibleItemPosition() == totalItemCount - 1 && totalItemCount != 0)
+                {
+                    if (flag_loading == false && Convert.ToInt32(_totalcount.Text) > totalItemCount)
+                    {
+                        flag_loading = true;
+                        new fetchdata(mainActivity, v, lISTA, cartadapter, _totalcount, lastpageid).Execute(lastpageid.Text);
+                    }
+                }
+            }
         }
         public class getsubcat : AsyncTask<string, string, string>
         {
