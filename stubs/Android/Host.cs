@@ -246,14 +246,17 @@ namespace Android.OS
 
         public static void Clear() => queue.Clear();
 
-        public static void RunUntilIdle(int waitMillis = 5000)
+        public static void RunUntilIdle(Action beforeWait, int waitMillis = 5000)
         {
             var limit = DateTime.UtcNow.AddMilliseconds(waitMillis);
             while (queue.Count > 0 && queue[0].Key <= limit)
             {
                 var wait = queue[0].Key - DateTime.UtcNow;
                 if (wait > TimeSpan.Zero)
+                {
+                    beforeWait();
                     System.Threading.Thread.Sleep(wait);
+                }
                 var action = queue[0].Value;
                 queue.RemoveAt(0);
                 try

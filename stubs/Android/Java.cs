@@ -122,19 +122,26 @@ namespace Java.Interop
         public object CallManaged(string name, string signature, params object[] args)
         {
             var peer = Peer;
+            var methods = new List<MethodInfo>();
             for (var type = peer?.GetType(); type != null; type = type.BaseType)
-                foreach (var method in type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    var register = method.GetCustomAttribute<RegisterAttribute>();
-                    if (register != null && register.Name == name && register.Signature == signature)
-                        return method.Invoke(peer, args);
-                }
+                methods.AddRange(type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly));
+            if (peer != null)
+                methods.AddRange(peer.GetType().GetInterfaces().SelectMany(i => i.GetMethods()));
+            foreach (var method in methods)
+            {
+                var register = method.GetCustomAttribute<RegisterAttribute>();
+                if (register != null && register.Name == name && register.Signature == signature)
+                    return method.Invoke(peer, args);
+            }
             throw new Java.Lang.Exception("NoSuchMethodError: " + ClassName + "." + name + signature);
         }
 
-        static readonly Dictionary<string, Func<JavaInstance>> classes = new Dictionary<string, Func<JavaInstance>>();
-
-        public static void Define(string className, Func<JavaInstance> create) => classes[className] = create;
+        static readonly Dictionary<string, Func<JavaInstance>> classes = new Dictionary<string, Func<JavaInstance>>
+        {
+            ["in/dormetra/cube/views/ptr/PtrFrameLayout"] = () => new PtrFrameLayout(),
+            ["in/srain/cube/views/ptr/header/StoreHouseHeader"] = () => new StoreHouseHeader(),
+            ["in/dormetra/cube/views/ptr/PtrUIHandlerHook"] = () => new PtrUIHandlerHook(),
+        };
 
         public static JavaInstance Create(string className)
         {
