@@ -326,7 +326,7 @@ namespace Android.Widget
 
     public abstract class RowList : ViewGroup
     {
-        public const int Window = 5;
+        public const int Window = 8;
         public int First;
         protected readonly List<View> rows = new List<View>();
 

@@ -34,7 +34,7 @@ public class Phone
             case "swipe": return Run(() => Swipe(arg == "right"));
             case "pull": return Run(() => { var pull = (Android.Support.V4.Widget.SwipeRefreshLayout)Find(arg, 0); pull.Refreshing = true; pull.Listener?.OnRefresh(); });
             case "scroll": return Run(() => ((RowList)Find(arg, 0)).ScrollToEnd());
-            case "drawer": return Run(() => All(Host.Top.Content).Select(p => p.Last()).OfType<Android.Support.V4.Widget.DrawerLayout>().First().OpenDrawer(Android.Support.V4.View.GravityCompat.Start));
+            case "drawer": return Run(() => All(Top.Content).Select(p => p.Last()).OfType<Android.Support.V4.Widget.DrawerLayout>().First().OpenDrawer(Android.Support.V4.View.GravityCompat.Start));
             case "menu": return Run(Menu);
             case "back": return Run(Back);
             case "push": return Run(() => Push(arg));
@@ -49,6 +49,10 @@ public class Phone
         {
             action();
         }
+        catch (ArgumentException e)
+        {
+            Host.Events.Add(e.Message);
+        }
         catch (Exception e)
         {
             Host.Crash(e);
@@ -57,6 +61,8 @@ public class Phone
         Looper.RunUntilIdle(() => text.Append(Screen()));
         return text.Append(Screen()).ToString();
     }
+
+    static Activity Top => Host.Top ?? throw new ArgumentException("the app is not in front");
 
     static IEnumerable<List<View>> Shown(View view, List<View> path)
     {
@@ -69,7 +75,7 @@ public class Phone
                 yield return p;
     }
 
-    static IEnumerable<List<View>> All(View view) => Shown(view, new List<View>()).Concat(Host.Top.Overlays.SelectMany(o => Shown(o, new List<View>())));
+    static IEnumerable<List<View>> All(View view) => Shown(view, new List<View>()).Concat(Top.Overlays.SelectMany(o => Shown(o, new List<View>())));
 
     static string IdName(int id)
     {
@@ -85,7 +91,7 @@ public class Phone
 
     static List<View> Path(string target, int n)
     {
-        var found = All(Host.Top.Content).Where(p => target.StartsWith("\"") ? (p.Last() as TextView)?.Text == target.Trim('"') : IdName(p.Last().Id) == target).ToList();
+        var found = All(Top.Content).Where(p => target.StartsWith("\"") ? (p.Last() as TextView)?.Text == target.Trim('"') : IdName(p.Last().Id) == target).ToList();
         if (found.Count <= n)
             throw new ArgumentException("no view " + target + (n > 0 ? " " + n : "") + " on the screen");
         return found[n];
@@ -111,19 +117,19 @@ public class Phone
 
     static void Swipe(bool right)
     {
-        var view = All(Host.Top.Content).Select(p => p.Last()).FirstOrDefault(v => v.TouchListener != null);
+        var view = All(Top.Content).Select(p => p.Last()).FirstOrDefault(v => v.TouchListener != null);
         if (view != null)
         {
             view.TouchListener.OnTouch(view, new MotionEvent(MotionEventActions.Down, right ? 100 : 500, 300));
             view.TouchListener.OnTouch(view, new MotionEvent(MotionEventActions.Up, right ? 500 : 100, 300));
         }
-        else if (All(Host.Top.Content).Select(p => p.Last()).OfType<Android.Support.V4.View.ViewPager>().FirstOrDefault() is Android.Support.V4.View.ViewPager pager)
+        else if (All(Top.Content).Select(p => p.Last()).OfType<Android.Support.V4.View.ViewPager>().FirstOrDefault() is Android.Support.V4.View.ViewPager pager)
             pager.CurrentItem += right ? -1 : 1;
     }
 
     static void Menu()
     {
-        var activity = Host.Top;
+        var activity = Top;
         var menu = new Android.Views.Menu();
         if (!activity.OnCreateOptionsMenu(menu))
             return;
@@ -143,7 +149,7 @@ public class Phone
 
     static void Back()
     {
-        var activity = Host.Top;
+        var activity = Top;
         var popup = activity.Overlays.LastOrDefault(o => o.Tag is Android.Views.Menu);
         if (popup != null)
             activity.Overlays.Remove(popup);
