@@ -58,8 +58,17 @@ public class Phone
             Host.Crash(e);
         }
         var text = new StringBuilder();
-        Looper.RunUntilIdle(() => text.Append(Screen()));
-        return text.Append(Screen()).ToString();
+        string last = null;
+        Action print = () =>
+        {
+            string screen = Screen();
+            if (screen != last)
+                text.Append(screen);
+            last = screen;
+        };
+        Looper.RunUntilIdle(print);
+        print();
+        return text.ToString();
     }
 
     static Activity Top => Host.Top ?? throw new ArgumentException("the app is not in front");
