@@ -124,7 +124,6 @@ namespace Android.App
         public Window Window { get; } = new Window();
         public View Content { get; private set; }
         public readonly List<View> Overlays = new List<View>();
-        public bool IsFinishing { get; private set; }
 
         internal void Create(Bundle saved) => OnCreate(saved);
 
@@ -140,11 +139,7 @@ namespace Android.App
 
         public View FindViewById(int id) => Content?.FindViewById(id);
 
-        public void Finish()
-        {
-            IsFinishing = true;
-            Host.Activities.Remove(this);
-        }
+        public void Finish() => Host.Activities.Remove(this);
 
         public void Recreate()
         {

@@ -521,7 +521,6 @@ namespace Android.Graphics
         public class CompressFormat : Java.Lang.Object
         {
             public static readonly CompressFormat Png = new CompressFormat();
-            public static readonly CompressFormat Jpeg = new CompressFormat();
         }
 
         public int Width { get; }
