@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Android.App;
 using Xunit;
 
 public class CategoryPageTests
@@ -44,6 +46,43 @@ public class CategoryPageTests
         string output = app.Do("pull pullToRefresh");
         Assert.Contains("TextView txt \"खबर 4\"", output);
         Assert.DoesNotContain("TextView txt \"खबर 2\"", output);
+    }
+
+    [Fact]
+    public void ServerErrorsShowAToastAndKeepThePages()
+    {
+        using var app = new App();
+        app.Write("categories.json", new[] { new { catid = "1", posttitle = "राजनीति", subcategories = 5 } });
+        app.Write("posts.json", "not a list");
+        string output = app.Start();
+        Assert.Contains("* toast: Oops,An Error Occured", output);
+        Assert.DoesNotContain("the app stopped", output);
+        Assert.DoesNotContain("hscroll", App.Last(app.Do("tap \"राजनीति\"")));
+        output = app.Do("pull pullToRefresh");
+        Assert.Contains("* toast: Oops,An Error Occured", output);
+        Assert.Contains("RecyclerView recyclerView (no rows)", output);
+    }
+
+    [Fact]
+    public void ListViewFetchesFillTheirOwnAdapterAndToastOnFailure()
+    {
+        using var app = new App();
+        app.Start();
+        var rows = new List<PriteRo.MainActivity.Listpostroot>();
+        var adapter = new PriteRo.MainActivity.itemadapter(Host.Top, rows);
+        new PriteRo.MainActivity.fetchdata(Host.Top, "खेल", rows, adapter).Execute("1111111");
+        new PriteRo.MainActivity.itemadapter(Host.Top, new List<PriteRo.MainActivity.Listpostroot>());
+        app.Do("screen");
+        Assert.Equal("खबर 2", adapter[0].posttitle);
+        Assert.Equal(1, adapter.Count);
+        app.Write("posts.json", "not a list");
+        new PriteRo.MainActivity.fetchdata(Host.Top, "खेल", rows, adapter).Execute("1111111");
+        string output = app.Do("screen");
+        Assert.Contains("* toast: Oops,An Error Occured", output);
+        Assert.Contains("== MainActivity ==", output);
+        PriteRo.topfrag.adapter = new PriteRo.topfrag.itemadapter(Host.Top, PriteRo.MainActivity.LISTMAIN);
+        new PriteRo.topfrag.fetchdata(Host.Top).Execute("1111111");
+        Assert.Contains("* toast: Oops,An Error Occured", app.Do("screen"));
     }
 
     [Fact]

@@ -2,7 +2,7 @@
  * Builds the main screen: a ViewPager with one fragment page per category in splash.heading2, a
  * TabLayout bound to it, and a side drawer that holds an ExpandableListView menu. Posts are loaded
  * by fetchdata, an AsyncTask that downloads a category's JSON list and every thumbnail on a worker
- * thread, fills a list it shares with an itemadapter, and then tells that adapter to redraw. The
+ * thread, then fills a list it shares with an itemadapter and tells that adapter to redraw. The
  * nested adapters, listeners and tasks reach the drawer, pager, progress bar and list view through
  * static fields that OnCreate assigns, so they work only after OnCreate has run. Clicks in the
  * drawer either switch the pager page or start the team and developer activities.
@@ -162,14 +162,15 @@ namespace PriteRo
 		}
 		/// <summary>
 		/// AsyncTask: OnPreExecute and OnPostExecute run on the UI thread, and RunInBackground runs
-		/// on a worker thread. The list passed in is filled in place, and its adapter is told about
-		/// the new rows only afterwards.
+		/// on a worker thread. The worker collects the rows in new_list; OnPostExecute adds them to
+		/// the list passed in and then tells its adapter.
 		/// </summary>
 		public class fetchdata : AsyncTask<string, string, string>
 		{
 			private Activity act;
 			public ProgressDialog pDialog;
 			private List<Listpostroot> my_list;
+			private List<Listpostroot> new_list = new List<Listpostroot>();
 			private itemadapter my_adap;
 			private string post_head;
 
@@ -193,8 +194,9 @@ namespace PriteRo
 			{
 				act.Window.ClearFlags(WindowManagerFlags.NotTouchable);
 
-				// The worker has already added the rows to my_list; this makes the list view read
-				// them.
+				// The rows the worker parsed join my_list here, on the UI thread, and the list view
+				// is told at once.
+				my_list.AddRange(new_list);
 				my_adap.NotifyDataSetChanged();
 				flag_loading = false;
 				progressBar.Visibility = ViewStates.Gone;
@@ -210,7 +212,7 @@ namespace PriteRo
 				try
 				{
 					Java.Net.HttpURLConnection connection = (Java.Net.HttpURLConnection)new URL(url).OpenConnection();
-					System.IO.Stream input = connection.InputStream;
+					using System.IO.Stream input = connection.InputStream;
 					Android.Graphics.Bitmap x = Android.Graphics.BitmapFactory.DecodeStream(input);
 					return x;
 				}
@@ -239,7 +241,7 @@ namespace PriteRo
 						url = new Java.Net.URL("https://newsportal.example/listpostbyid.asmx/ListTutorial?pageid=1111&noofpost=10&catname=" + post_head);
 					}
 					HttpURLConnection conn = (HttpURLConnection)url.OpenConnection();
-					System.IO.Stream res = conn.InputStream;
+					using System.IO.Stream res = conn.InputStream;
 
 
 					InputStreamReader ins = new InputStreamReader(res, "UTF-8");
@@ -290,7 +292,7 @@ namespace PriteRo
 							asd.imgft = LoadImageFromWebOperations(imag1);
 							// When the loop ends, postidnext holds the id of the last post parsed.
 							postidnext = asd.postid;
-							my_list.Add(asd);
+							new_list.Add(asd);
 						}
 					}
 
@@ -299,11 +301,11 @@ namespace PriteRo
 					rowcountotal = Convert.ToInt32(postcount);
 					pqr.listpostroot = my_list;
 				}
-				catch (MalformedURLException)
+				catch (System.Exception)
 				{
-					// A malformed URL ends the fetch with a short toast; posts already added stay
-					// in the list.
-					Android.Widget.Toast.MakeText(act, "Oops,An Error Occured", ToastLength.Short).Show();
+					// Any failure, such as a network or JSON error, ends the fetch with a short toast
+					// on the UI thread; posts parsed before it are still added.
+					act.RunOnUiThread(() => Android.Widget.Toast.MakeText(act, "Oops,An Error Occured", ToastLength.Short).Show());
 
 				}
 				// The result is always null, and OnPostExecute does not read it.
@@ -311,13 +313,12 @@ namespace PriteRo
 			}
 		}
 		/// <summary>
-		/// items is static, so constructing any itemadapter makes every instance, including the
-		/// adapters of earlier pages, read the list passed most recently.
+		/// Each itemadapter reads the list it was constructed with.
 		/// </summary>
 		public class itemadapter : BaseAdapter<Listpostroot>
 		{
 
-			public static List<Listpostroot> items;
+			public List<Listpostroot> items;
 			Activity scontext;
 			public itemadapter(Activity context, List<Listpostroot> itema)
 			{

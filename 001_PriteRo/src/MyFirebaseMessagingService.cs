@@ -38,13 +38,13 @@ namespace PriteRo
         {
             var intent = new Intent(this, typeof(singlepost));
             intent.AddFlags(ActivityFlags.ClearTop);
-            intent.PutExtra("postid", post_id);
+            intent.PutExtra("postid", data["postid"]);
             var pendingIntent = PendingIntent.GetActivity(this, 0 /* Request code */, intent, PendingIntentFlags.UpdateCurrent);
             var notificationBuilder = new NotificationCompat.Builder(this)
                 .SetLargeIcon(largeimg)
                 .SetSmallIcon(Resource.Drawable.notificationjc)
                
-                .SetContentTitle(title)
+                .SetContentTitle(data["title"])
                 .SetContentText(messageBody)
                 .SetAutoCancel(true)
                 .SetStyle(new NotificationCompat.BigPictureStyle().BigPicture(largeimg))
@@ -82,7 +82,7 @@ namespace PriteRo
             }
             protected override void OnPostExecute(string result)
             {
-                myFirebaseMessagingService.SendNotification(bodytext,message.Data,bitmap);
+                myFirebaseMessagingService.SendNotification(message.Data["body"],message.Data,bitmap);
                 base.OnPostExecute(result);
             }
             protected override string RunInBackground(params string[] @params)
@@ -93,7 +93,7 @@ namespace PriteRo
                     Java.Net.HttpURLConnection connection = (Java.Net.HttpURLConnection)url.OpenConnection();
                     connection.DoInput = true;
                     connection.Connect();
-                    Stream stream = connection.InputStream;
+                    using Stream stream = connection.InputStream;
                     bitmap = BitmapFactory.DecodeStream(stream);
                 }
                 catch (Exception e)

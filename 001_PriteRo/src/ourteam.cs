@@ -74,6 +74,7 @@ namespace PriteRo
             private Activity act;
             public ProgressDialog pDialog;
             private int eror01;
+            private List<userjan> new_users = new List<userjan>();
 
             public fetchdata(Activity activity)
             {
@@ -87,7 +88,12 @@ namespace PriteRo
 
             protected override void OnPostExecute(string result)
             {
+                alluser.AddRange(new_users);
                 radap.NotifyDataSetChanged();
+                if (eror01 == 1)
+                {
+                    Toast.MakeText(act, "Oops,An Error Occured", ToastLength.Short).Show();
+                }
                 base.OnPostExecute(result);
             }
 
@@ -101,7 +107,7 @@ namespace PriteRo
                     URL newObj = new URL("https://pritero.example/listalluser.asmx/ListUser");
                     var httpURLConnection = (HttpURLConnection)newObj.OpenConnection();
 
-                    var inputStream = httpURLConnection.InputStream;
+                    using var inputStream = httpURLConnection.InputStream;
 
                     BufferedReader bufferedReader = new BufferedReader(new InputStreamReader(inputStream, "UTF-8"));
                     String result = "";
@@ -128,7 +134,7 @@ namespace PriteRo
 
                          var fullsizeimg = "https://pritero.example/profileimages/mthumb/" + mem.catid+".jpg";
                          mem.imguser = LoadImageFromWebOperations(fullsizeimg);
-                        alluser.Add(mem);
+                        new_users.Add(mem);
                     }
                 }
                 catch (Exception e)
@@ -144,7 +150,7 @@ namespace PriteRo
                     Java.Net.URL newObj = new Java.Net.URL(url);
                     var httpURLConnection = (Java.Net.HttpURLConnection)newObj.OpenConnection();
 
-                    var inputStream = httpURLConnection.InputStream;
+                    using var inputStream = httpURLConnection.InputStream;
                     Bitmap btmap = BitmapFactory.DecodeStream(inputStream);
                     return btmap;
                 }

@@ -91,6 +91,7 @@ namespace PriteRo
             {
 
                 lISTA.Clear();
+                cartadapter.NotifyDataSetChanged();
 
                 new fetchdata(mainActivity, v, lISTA, cartadapter, _totalcount, lastpageid).Execute("1111111");
                 pullToRefresh.Refreshing = false;
@@ -183,6 +184,7 @@ namespace PriteRo
                     txtview.Click += (s, e) =>
                     {
                         _mylist.Clear();
+                        _my_adap.NotifyDataSetChanged();
                         txtview.SetTextColor(Color.ParseColor("#EC407A"));
 
                          new fetchdata(_act, txtview.Text, _mylist, _my_adap, _totalcnt, _lastid).Execute("1111111");
@@ -200,30 +202,36 @@ namespace PriteRo
             }
             protected override string RunInBackground(params string[] @params)
             {
-                if (_titlehead != "टॉप ख़बरे")
+                try
                 {
-                    URL obj = new URL("https://newsportal.example/listAllSubCategory.asmx/ListSubCat?catname=" + URLEncoder.Encode(_titlehead, "UTF-8"));
-                    HttpURLConnection conn = (HttpURLConnection)obj.OpenConnection();
-                    Stream stream = conn.InputStream;
-                    BufferedReader reader = new BufferedReader(new InputStreamReader(stream, "UTF-8"));
-                    string i = "";
-                    string JsonData = "";
-                    while (i != null)
+                    if (_titlehead != "टॉप ख़बरे")
                     {
-                        i = reader.ReadLine();
-                        JsonData = JsonData + i;
+                        URL obj = new URL("https://newsportal.example/listAllSubCategory.asmx/ListSubCat?catname=" + URLEncoder.Encode(_titlehead, "UTF-8"));
+                        HttpURLConnection conn = (HttpURLConnection)obj.OpenConnection();
+                        using Stream stream = conn.InputStream;
+                        BufferedReader reader = new BufferedReader(new InputStreamReader(stream, "UTF-8"));
+                        string i = "";
+                        string JsonData = "";
+                        while (i != null)
+                        {
+                            i = reader.ReadLine();
+                            JsonData = JsonData + i;
+                        }
+
+                     JSONArray jsonarray = new JSONArray(JsonData);
+                        for (int item = 0; item < jsonarray.Length(); item++)
+                        {
+                            JSONObject joson = (JSONObject)jsonarray.Get(item);
+                            sub_cat root = new sub_cat();
+                            root.catname = joson.GetString("posttitle");
+                            cat_list.Add(root);
+                        }
+
+
                     }
-
-                 JSONArray jsonarray = new JSONArray(JsonData);
-                    for (int item = 0; item < jsonarray.Length(); item++)
-                    {
-                        JSONObject joson = (JSONObject)jsonarray.Get(item);
-                        sub_cat root = new sub_cat();
-                        root.catname = joson.GetString("posttitle");
-                        cat_list.Add(root);
-                    }
-
-
+                }
+                catch (System.Exception e)
+                {
                 }
                 return null;
             }
@@ -231,7 +239,7 @@ namespace PriteRo
         public class itemadapter : BaseAdapter<MainActivity.Listpostroot>
         {
             Activity scontext;
-            public static List<MainActivity.Listpostroot> items;
+            public List<MainActivity.Listpostroot> items;
             public itemadapter(Activity context, List<MainActivity.Listpostroot> itema) : base()
             {
                 this.scontext = context;
@@ -332,6 +340,7 @@ namespace PriteRo
             private Activity act;
             public ProgressDialog pDialog;
             List<Listpostroot> my_list;
+            List<Listpostroot> new_list = new List<Listpostroot>();
             private RecycleViewAdapter my_adap;
              string myhead;
             private TextView _totalcnt,_lastid;
@@ -358,6 +367,7 @@ namespace PriteRo
             }
             protected override void OnPostExecute(string result)
             {
+                my_list.AddRange(new_list);
                  my_adap.NotifyDataSetChanged();
                
                 flag_loading = false;
@@ -369,7 +379,7 @@ namespace PriteRo
                 try
                 {
                     HttpURLConnection connection = (HttpURLConnection)new URL(url).OpenConnection();
-                    Stream inputStream = connection.InputStream;
+                    using Stream inputStream = connection.InputStream;
                     Bitmap mIcon1 = BitmapFactory.DecodeStream(inputStream);
                     return mIcon1;
                 }
@@ -393,7 +403,7 @@ namespace PriteRo
                         obj = new URL("https://newsportal.example/listpostbyid.asmx/ListTutorial?pageid=" + @params[0] + "&noofpost=10&catname=" + URLEncoder.Encode(mystr, "UTF-8"));
                     }
                        HttpURLConnection conn = (HttpURLConnection)obj.OpenConnection();
-                    Stream stream = conn.InputStream;
+                    using Stream stream = conn.InputStream;
                     BufferedReader reader = new BufferedReader(new InputStreamReader(stream, "UTF-8"));
                     string i = "";
                     string JsonData = "";
@@ -429,20 +439,20 @@ namespace PriteRo
                             model.videourl = tutorials.GetString("videourl");
                             string getimageurl = "https://newsportal.example" + model.imagename.Substring(2, model.imagename.Length - 2);
                             postidnext = model.postid;
-                            _lastid.Text = model.postid;
-                             my_list.Add(model);
+                            act.RunOnUiThread(() => _lastid.Text = model.postid);
+                             new_list.Add(model);
                         }
 
                     }
                     MainActivity.RootObject root = new MainActivity.RootObject();
                     root.postcount = postcount;
-                    _totalcnt.Text = postcount;
+                    act.RunOnUiThread(() => _totalcnt.Text = postcount);
                     rowcountotal = Convert.ToInt32(postcount);
                     root.listpostroot = my_list;
                 }
-                catch (MalformedURLException e)
+                catch (System.Exception e)
                 {
-                    Toast.MakeText(act, "Oops,An Error Occured", ToastLength.Short).Show();
+                    act.RunOnUiThread(() => Toast.MakeText(act, "Oops,An Error Occured", ToastLength.Short).Show());
                 }
                 return null;
             }
@@ -469,7 +479,7 @@ namespace PriteRo
                 try
                 {
                     HttpURLConnection connection = (HttpURLConnection)new URL(@params[0]).OpenConnection();
-                    Stream inputStream = connection.InputStream;
+                    using Stream inputStream = connection.InputStream;
                     Bitmap mIcon1 = BitmapFactory.DecodeStream(inputStream);
                     return mIcon1;
                 }
@@ -532,13 +542,15 @@ namespace PriteRo
 
                         try
                         {
-                            var os = new FileStream(imgSaved, FileMode.OpenOrCreate);
+                            using var os = new FileStream(imgSaved, FileMode.OpenOrCreate);
                             map.Compress(Bitmap.CompressFormat.Png, 100, os);
                             os.Close();
 
                         }
                         catch (System.Exception ex)
                         {
+                            Toast.MakeText(convertView.Context, "Oops,An Error Occured", ToastLength.Short).Show();
+                            return;
                         }
 
                         Intent i = new Intent(Intent.ActionSend);

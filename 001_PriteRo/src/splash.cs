@@ -106,6 +106,7 @@ namespace PriteRo
             if (afd != null)
             {
                 mediaPlayer.SetDataSource(afd.FileDescriptor, afd.StartOffset, afd.Length);
+                afd.Close();
                 mediaPlayer.Prepare();
                 mediaPlayer.Start();
               
@@ -227,6 +228,11 @@ namespace PriteRo
 
 
             };
+                    if (!mediaPlayer.IsPlaying)
+                    {
+                        act.Finish();
+                        act.StartActivity(typeof(MainActivity));
+                    }
 
 
 
@@ -257,7 +263,7 @@ namespace PriteRo
                         URL url2 = new URL("https://newsportal.example/ListAllCategory.asmx/ListCat");
 
                         HttpURLConnection conn2 = (HttpURLConnection)url2.OpenConnection();
-                        Stream iss2 = conn2.InputStream;
+                        using Stream iss2 = conn2.InputStream;
 
                         BufferedReader br2 = new BufferedReader(new InputStreamReader(iss2, "utf-8"));
                         string line2 = "";
@@ -315,7 +321,7 @@ namespace PriteRo
                 try
                 {
                     HttpURLConnection conn2 = (HttpURLConnection)new URL(url).OpenConnection();
-                    Stream iss2 = conn2.InputStream;
+                    using Stream iss2 = conn2.InputStream;
 
 
                     Bitmap bitmap = BitmapFactory.DecodeStream(iss2);

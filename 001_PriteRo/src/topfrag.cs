@@ -78,6 +78,7 @@ namespace PriteRo
         public class fetchdata : Android.OS.AsyncTask<string, string, string>
         {
             private Activity act;
+            private List<MainActivity.Listpostroot> new_list = new List<MainActivity.Listpostroot>();
 
             public fetchdata(Android.App.Activity activity)
             {
@@ -97,7 +98,7 @@ namespace PriteRo
 
             protected override void OnPostExecute(string result)
             {
-                
+                MainActivity.LISTMAIN.AddRange(new_list);
                 adapter.NotifyDataSetChanged();
                 flag_loading = false;
                 MainActivity.progressBar.Visibility = ViewStates.Gone;
@@ -110,7 +111,7 @@ namespace PriteRo
                 try
                 {
                     HttpURLConnection conn = (HttpURLConnection)new URL(url).OpenConnection();
-                    System.IO.Stream inputStream = conn.InputStream;
+                    using System.IO.Stream inputStream = conn.InputStream;
 
                     Android.Graphics.Bitmap bmp = Android.Graphics.BitmapFactory.DecodeStream(inputStream);
 
@@ -133,7 +134,7 @@ namespace PriteRo
                 {
                     URL request = new URL("https://newsportal.example/ListFeaturedPost.asmx/ListFeatured?pageid=" + @params[0] + "&noofpost=10");
                     HttpURLConnection httpURLConnection = (HttpURLConnection)request.OpenConnection();
-                    System.IO.Stream inputStream = httpURLConnection.InputStream;
+                    using System.IO.Stream inputStream = httpURLConnection.InputStream;
                     Java.IO.BufferedReader bufferedReader = new Java.IO.BufferedReader(new Java.IO.InputStreamReader(inputStream, "UTF-8"));
                     string response = "";
                     string buffer = "";
@@ -173,7 +174,7 @@ namespace PriteRo
 
                             MainActivity.postidnext = Post.postid;
 
-                            MainActivity.LISTMAIN.Add(Post);
+                            new_list.Add(Post);
 
                         }
 
@@ -188,9 +189,9 @@ namespace PriteRo
                     Root.listpostroot = MainActivity.LISTMAIN;
 
                 }
-                catch (MalformedURLException EE)
+                catch (System.Exception EE)
                 {
-                    Toast.MakeText(this.act, "Oops,An Error Occured", ToastLength.Short).Show();
+                    this.act.RunOnUiThread(() => Toast.MakeText(this.act, "Oops,An Error Occured", ToastLength.Short).Show());
                 }
                 return null;
             }
@@ -198,7 +199,7 @@ namespace PriteRo
 
         public class itemadapter : BaseAdapter<MainActivity.Listpostroot>
         {
-            public static List<MainActivity.Listpostroot> items;
+            public List<MainActivity.Listpostroot> items;
 
             private Activity scontext;
             public itemadapter(Activity context, List<MainActivity.Listpostroot> itema) : base()

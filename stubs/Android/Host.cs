@@ -141,6 +141,8 @@ namespace Android.App
 
         public void Finish() => Host.Activities.Remove(this);
 
+        public void RunOnUiThread(Action action) => action();
+
         public void Recreate()
         {
             int index = Host.Activities.IndexOf(this);
@@ -502,6 +504,8 @@ namespace Android.Content.Res
             FileDescriptor = new Java.IO.FileDescriptor(path);
             Length = new FileInfo(path).Length;
         }
+
+        public void Close() { }
     }
 }
 
