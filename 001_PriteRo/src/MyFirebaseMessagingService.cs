@@ -51,7 +51,7 @@ namespace PriteRo
                .SetContentIntent(pendingIntent);
            
             var notificationManager = (NotificationManager)GetSystemService(Context.NotificationService);
-            if ((int)Build.VERSION.SdkInt >= 26)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 String CHANNEL_ID = "Your_channel_id";
                 NotificationChannel channel = new NotificationChannel(CHANNEL_ID,

@@ -120,7 +120,7 @@ namespace PriteRo
             else
             {
 
-                Snackbar sn = Snackbar.Make(rroot, "Check Internet Connection", -2).SetAction
+                Snackbar sn = Snackbar.Make(rroot, "Check Internet Connection", Snackbar.LengthIndefinite).SetAction
                     ("SETTINGS",
                     (v)=> {
                         StartActivity(new Intent("android.settings.WIFI_SETTINGS"));

@@ -214,7 +214,7 @@ namespace Android.App
 
         public void Notify(int id, Notification notification)
         {
-            if ((int)Build.VERSION.SdkInt >= 26 && !Host.Channels.Contains(notification.ChannelId ?? ""))
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O && !Host.Channels.Contains(notification.ChannelId ?? ""))
             {
                 Host.Events.Add("notification dropped: no channel");
                 return;

@@ -426,6 +426,7 @@ namespace Android.Support.Design.Widget
 
     public class Snackbar : Java.Lang.Object
     {
+        public const int LengthIndefinite = -2;
         readonly Activity activity;
         readonly LinearLayout bar;
 
