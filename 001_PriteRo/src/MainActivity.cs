@@ -213,8 +213,7 @@ namespace PriteRo
 				{
 					Java.Net.HttpURLConnection connection = (Java.Net.HttpURLConnection)new URL(url).OpenConnection();
 					using System.IO.Stream input = connection.InputStream;
-					Android.Graphics.Bitmap x = Android.Graphics.BitmapFactory.DecodeStream(input);
-					return x;
+					return Android.Graphics.BitmapFactory.DecodeStream(input);
 				}
 				catch (System.Exception)
 				{
@@ -529,8 +528,7 @@ namespace PriteRo
 			public override int GetChildrenCount(int groupPosition)
 			{
 				// Throws KeyNotFoundException if the header has no entry in the child dictionary.
-				int x = _listDataChild[_listDataHeader[groupPosition]].Count;
-				return x;
+				return _listDataChild[_listDataHeader[groupPosition]].Count;
 			}
 
 			public override View GetChildView(int groupPosition, int childPosition, bool isLastChild, View convertView, ViewGroup parent)
@@ -653,8 +651,7 @@ namespace PriteRo
 			/// </summary>
 			public override Android.Support.V4.App.Fragment GetItem(int position)
 			{
-				string x = GetHeaderTitle(position);
-				return replace.newInstance(position, x);
+				return replace.newInstance(position, GetHeaderTitle(position));
 			}
 
 			public override Java.Lang.ICharSequence GetPageTitleFormatted(int position)
@@ -827,8 +824,6 @@ namespace PriteRo
 
 		public override bool OnOptionsItemSelected(IMenuItem item)
 		{
-			int id = item.ItemId;
-
 			return base.OnOptionsItemSelected(item);
 		}
 

@@ -151,8 +151,7 @@ namespace PriteRo
                     var httpURLConnection = (Java.Net.HttpURLConnection)newObj.OpenConnection();
 
                     using var inputStream = httpURLConnection.InputStream;
-                    Bitmap btmap = BitmapFactory.DecodeStream(inputStream);
-                    return btmap;
+                    return BitmapFactory.DecodeStream(inputStream);
                 }
                 catch (Exception ex)
                 {
@@ -175,12 +174,9 @@ namespace PriteRo
             }
             public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
             {
-                View itemView = null;
-
-                itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.ourpanels, parent, false);
+                View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.ourpanels, parent, false);
               
-                contentmain vh = new contentmain(itemView);
-                return vh;
+                return new contentmain(itemView);
 
             }
 

@@ -303,15 +303,15 @@ namespace PriteRo
                 }
                 if (Convert.ToDouble(item.hours) > 24 && Convert.ToDouble(item.hours) < 48)
                 {
-                    holder.time.Text = (((Convert.ToInt64((Convert.ToDouble(item.hours) / 24)))) + " दिन पहले");
+                    holder.time.Text = Convert.ToInt64(Convert.ToDouble(item.hours) / 24) + " दिन पहले";
                 }
                 else if (Convert.ToDouble(item.hours) < 24)
                 {
-                    holder.time.Text = (((Convert.ToInt64(Convert.ToDouble(item.hours)))) + " घंटे पहले");
+                    holder.time.Text = Convert.ToInt64(Convert.ToDouble(item.hours)) + " घंटे पहले";
                 }
                 else
                 {
-                    holder.time.Text = (item.posttime);
+                    holder.time.Text = item.posttime;
                 }
 
                 MainActivity.childemodel mychild = splash.heading2.Find(x => x.Name == item.postcatname);
@@ -360,7 +360,7 @@ namespace PriteRo
                 pDialog.SetMessage("Loading . Please Wait");
                 pDialog.Indeterminate = false;
                 pDialog.Max = 100;
-                pDialog.SetProgressStyle((ProgressDialogStyle.Spinner));
+                pDialog.SetProgressStyle(ProgressDialogStyle.Spinner);
                 pDialog.SetCancelable(false);
                 pDialog.SetCanceledOnTouchOutside(false);
                 base.OnPreExecute();
@@ -380,8 +380,7 @@ namespace PriteRo
                 {
                     HttpURLConnection connection = (HttpURLConnection)new URL(url).OpenConnection();
                     using Stream inputStream = connection.InputStream;
-                    Bitmap mIcon1 = BitmapFactory.DecodeStream(inputStream);
-                    return mIcon1;
+                    return BitmapFactory.DecodeStream(inputStream);
                 }
                 catch (System.Exception ex)
                 {
@@ -480,8 +479,7 @@ namespace PriteRo
                 {
                     HttpURLConnection connection = (HttpURLConnection)new URL(@params[0]).OpenConnection();
                     using Stream inputStream = connection.InputStream;
-                    Bitmap mIcon1 = BitmapFactory.DecodeStream(inputStream);
-                    return mIcon1;
+                    return BitmapFactory.DecodeStream(inputStream);
                 }
                 catch (System.Exception ex)
                 {
@@ -580,13 +578,10 @@ namespace PriteRo
 
             public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
             {
-                View itemView = null;
-                itemView = LayoutInflater.From((parent).Context).
+                View itemView = LayoutInflater.From(parent.Context).
                  Inflate(Resource.Layout.itemview, parent, false);
 
-                contentmain viewHolder = new contentmain(itemView);
-
-                return viewHolder;
+                return new contentmain(itemView);
             }
 
             private Bitmap Bytes2Bimap(byte[] b)
@@ -606,19 +601,19 @@ namespace PriteRo
                 contentmain holder = viewHolder as contentmain;
                  if (Convert.ToDouble(item.hours) > 24 && Convert.ToDouble(item.hours) < 48)
                  {
-                     holder.time.Text = (((Convert.ToInt64((Convert.ToDouble(item.hours) / 24)))) + " दिन पहले");
+                     holder.time.Text = Convert.ToInt64(Convert.ToDouble(item.hours) / 24) + " दिन पहले";
                  }
                  else if (Convert.ToDouble(item.hours) < 24 && Convert.ToDouble(item.hours) >= 1)
                  {
-                     holder.time.Text = (((Convert.ToInt64(Convert.ToDouble(item.hours)))) + " घंटे पहले");
+                     holder.time.Text = Convert.ToInt64(Convert.ToDouble(item.hours)) + " घंटे पहले";
                  }
                 else if(Convert.ToDouble(item.hours)>= 0 && Convert.ToDouble(item.hours) < 1)
                  {
-                    holder.time.Text = ((Convert.ToInt64(Convert.ToDouble(item.hours)*60)) + " मिनट्स पहले");
+                    holder.time.Text = Convert.ToInt64(Convert.ToDouble(item.hours)*60) + " मिनट्स पहले";
                 }
                  else
                  {
-                     holder.time.Text = (item.posttime);
+                     holder.time.Text = item.posttime;
                  }
                 MainActivity.childemodel mychild = splash.heading2.Find(x => x.Name == item.postcatname);
 

@@ -51,14 +51,12 @@ namespace PriteRo
             heading2.Clear();
             FirebaseMessaging.Instance.SubscribeToTopic("abc");
 
-            Android.Net.Uri uri = Intent.Data;
-
             Window.AddFlags(WindowManagerFlags.Fullscreen);
 
             videoView = FindViewById<VideoView>(Resource.Id.videoView);
             play("video_M/finalvideo.mp4");
 
-            bool res = checkAndRequestPermissions();
+            checkAndRequestPermissions();
         }
 
         private bool checkAndRequestPermissions()
@@ -207,11 +205,6 @@ namespace PriteRo
 
 
 
-                    List<string> heading1 = new List<string>() { };
-
-
-
-
                     MainActivity.listDataChild.Add(MainActivity.listDataHeader[0], heading2);
                     MainActivity.listDataChild.Add(MainActivity.listDataHeader[1], new List<MainActivity.childemodel>());
 
@@ -324,8 +317,7 @@ namespace PriteRo
                     using Stream iss2 = conn2.InputStream;
 
 
-                    Bitmap bitmap = BitmapFactory.DecodeStream(iss2);
-                    return bitmap;
+                    return BitmapFactory.DecodeStream(iss2);
                 }
                 catch (System.Exception e)
                 {

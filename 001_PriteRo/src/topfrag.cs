@@ -35,7 +35,7 @@ namespace PriteRo
             LV.Adapter = adapter;
 
             LV.SetOnScrollListener(new scrolllistner(Activity));
-            var task = new fetchdata(Activity).Execute(new string[] { "1111111" });
+            new fetchdata(Activity).Execute(new string[] { "1111111" });
 
             return rootView;
 
@@ -57,8 +57,7 @@ namespace PriteRo
                     if (flag_loading == false && MainActivity.rowcountotal > totalItemCount)
                     {
                         flag_loading = true;
-                        fetchdata fetchdata = new fetchdata(mainActivity);
-                        fetchdata.Execute(new string[] { MainActivity.postidnext });
+                        new fetchdata(mainActivity).Execute(new string[] { MainActivity.postidnext });
 
                     }
 
@@ -113,10 +112,7 @@ namespace PriteRo
                     HttpURLConnection conn = (HttpURLConnection)new URL(url).OpenConnection();
                     using System.IO.Stream inputStream = conn.InputStream;
 
-                    Android.Graphics.Bitmap bmp = Android.Graphics.BitmapFactory.DecodeStream(inputStream);
-
-
-                    return bmp;
+                    return Android.Graphics.BitmapFactory.DecodeStream(inputStream);
 
 
 
@@ -254,12 +250,12 @@ namespace PriteRo
 
                 if (System.Convert.ToDouble(item.hours) > 24 && System.Convert.ToDouble(item.hours) < 48)
                 {
-                    viewHolder.time.Text = (System.Convert.ToInt64(System.Convert.ToDouble(item.hours) / 24).ToString()) + " दिन पहले";
+                    viewHolder.time.Text = System.Convert.ToInt64(System.Convert.ToDouble(item.hours) / 24).ToString() + " दिन पहले";
                 }
                 else
                     if (System.Convert.ToDouble(item.hours) < 24)
                 {
-                    viewHolder.time.Text = (System.Convert.ToInt64(System.Convert.ToDouble(item.hours)).ToString()) + " घंटे पहले";
+                    viewHolder.time.Text = System.Convert.ToInt64(System.Convert.ToDouble(item.hours)).ToString() + " घंटे पहले";
                 }
                 else
                 {
