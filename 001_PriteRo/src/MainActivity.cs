@@ -271,34 +271,34 @@ namespace PriteRo
 						for (int j = 0; j < jArray.Length(); j++)
 						{
 							JSONObject explrObject = jArray.GetJSONObject(j);
-							Listpostroot asd = new Listpostroot();
-							asd.imagename = explrObject.GetString("imagename");
-							asd.posttitle = explrObject.GetString("posttitle");
-							asd.postdata = explrObject.GetString("postdata");
-							asd.videourl = explrObject.GetString("videourl");
-							asd.postid = explrObject.GetString("postid");
-							asd.postcatname = explrObject.GetString("postcatname");
-							asd.posttime = explrObject.GetString("posttime");
-							asd.posturl = explrObject.GetString("posturl");
-							asd.postShortDesc = explrObject.GetString("postShortDesc");
-							asd.hours = explrObject.GetString("hours");
+							Listpostroot post = new Listpostroot();
+							post.imagename = explrObject.GetString("imagename");
+							post.posttitle = explrObject.GetString("posttitle");
+							post.postdata = explrObject.GetString("postdata");
+							post.videourl = explrObject.GetString("videourl");
+							post.postid = explrObject.GetString("postid");
+							post.postcatname = explrObject.GetString("postcatname");
+							post.posttime = explrObject.GetString("posttime");
+							post.posturl = explrObject.GetString("posturl");
+							post.postShortDesc = explrObject.GetString("postShortDesc");
+							post.hours = explrObject.GetString("hours");
 							// The first two characters of imagename are dropped and the rest is
 							// appended to the host, so imagename needs at least two characters.
 							// For example, a 10-character name contributes its last 8 characters.
-							string imag1 = "https://newsportal.example" + asd.imagename.Substring(2, asd.imagename.Length - 2);
+							string imag1 = "https://newsportal.example" + post.imagename.Substring(2, post.imagename.Length - 2);
 							// Thumbnails are downloaded one after another inside the loop, so ten
 							// posts mean ten sequential image requests before any row appears.
-							asd.imgft = LoadImageFromWebOperations(imag1);
+							post.imgft = LoadImageFromWebOperations(imag1);
 							// When the loop ends, postidnext holds the id of the last post parsed.
-							postidnext = asd.postid;
-							new_list.Add(asd);
+							postidnext = post.postid;
+							new_list.Add(post);
 						}
 					}
 
-					RootObject pqr = new RootObject();
-					pqr.postcount = postcount;
+					RootObject root = new RootObject();
+					root.postcount = postcount;
 					rowcountotal = Convert.ToInt32(postcount);
-					pqr.listpostroot = my_list;
+					root.listpostroot = my_list;
 				}
 				catch (System.Exception)
 				{
